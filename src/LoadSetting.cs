@@ -1,0 +1,67 @@
+using System.Windows.Forms;
+
+namespace DebitTray
+{
+    /// <summary>
+    /// Settings.xml file betöltéséhez és létrehozásához szükséges osztály
+    /// </summary>
+    public static class LoadSetting
+    {
+        /// <summary>
+        /// Betölti a Settings.xml-ből az adatokat vagy létrehozza a fájlt, ha még nem létezik.
+        /// </summary>
+        /// <param name="settingsDataSet">Betöltés helye/forrása</param>
+        /// <returns>SettingsRow objektum</returns>
+        public static SettingsDataSet.SettingsRow Load(SettingsDataSet settingsDataSet)
+        {
+            // A default row is added first so a settings file can be written when none exists, and
+            // it is returned if the file yields no rows.
+            SettingsDataSet.SettingsRow row = settingsDataSet.Settings.NewSettingsRow();
+
+            row.IsAllUser = true;
+            row.UserId = 0;
+            row.ServerName = ".\\sqlexpress";
+            row.CatalogName = "Lorlalia";
+            row.IsMutexMode = false;
+            row.DebitProgramPath = string.Empty;
+            row.AdminProgramPath = string.Empty;
+            row.DbCreatorProgramPath = string.Empty;
+            row.MessageCenterProgramPath = string.Empty;
+            settingsDataSet.Settings.AddSettingsRow(row);
+
+            string xmlPath = System.IO.Path.GetDirectoryName(Application.ExecutablePath) + "\\" + "Settings.xml";
+
+            // Any read or write error is ignored, and the row held at that moment is returned.
+            try
+            {
+                //A local elérési útját használjuk, ezért nem a beállítás window-os verziója szerint kerül beöltésre
+                if (System.IO.File.Exists(xmlPath))
+                {
+                    System.IO.StreamReader sr = new System.IO.StreamReader(xmlPath);
+                    string xml = sr.ReadToEnd();
+                    sr.Close();
+
+                    // The default row is dropped before reading, so only rows from the file
+                    // remain.
+                    settingsDataSet.Settings.Clear();
+                    Cobra.Util.PluginParam.ReadXml(settingsDataSet, xml);
+                    if (settingsDataSet.Settings.Rows.Count > 0)
+                    {
+                        row = (SettingsDataSet.SettingsRow)settingsDataSet.Settings.Rows[0];
+                    }
+                }
+                else
+                {
+                    // Writes the defaults with their schema, so the next start reads them from
+                    // disk.
+                    System.IO.StringWriter stringWriter = new System.IO.StringWriter();
+                    settingsDataSet.WriteXml(stringWriter, System.Data.XmlWriteMode.WriteSchema);
+                    System.IO.File.WriteAllText(xmlPath, stringWriter.ToString());
+                }
+            }
+            catch { }
+
+            return row;
+        }
+    }
+}
