@@ -98,10 +98,11 @@ namespace DebitTray
             // reachable from the tray once the window is gone.
             trayIcon.Visible = true;
 
-            // The window only hosts the tray icon. It is hidden and kept off the taskbar, so the
-            // icon is the only way to reach the program.
-            this.Visible = false;
+            // The window only hosts the tray icon. It is kept off the taskbar and hidden, so the
+            // icon is the only way to reach the program. ShowInTaskbar comes first: changing it
+            // recreates the window, which shows a hidden window again under Mono.
             this.ShowInTaskbar = false;
+            this.Visible = false;
 
             // 5 secundum várakozás
             Thread.Sleep(5000);
