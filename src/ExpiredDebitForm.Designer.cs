@@ -303,6 +303,7 @@ namespace DebitTray
             this.AllCheckBox.TabIndex = 0;
             this.AllCheckBox.Text = "Összes állomány";
             this.AllCheckBox.UseVisualStyleBackColor = true;
+            this.AllCheckBox.CheckedChanged += new System.EventHandler(this.AllCheckBox_CheckedChanged);
             // 
             // debitManagementFileTableAdapter
             // 

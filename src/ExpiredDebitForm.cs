@@ -87,6 +87,14 @@ namespace DebitTray
         }
 
         /// <summary>
+        /// Az "Összes állomány" kapcsoló: bekapcsolva az állomány választó inaktív.
+        /// </summary>
+        private void AllCheckBox_CheckedChanged(object sender, EventArgs e)
+        {
+            FileCombo.Enabled = !AllCheckBox.Checked;
+        }
+
+        /// <summary>
         /// Frissítés történt az űrlapon.
         /// </summary>
         private void Browser_RecRefreshCommand(object sender, EventArgs e)
@@ -114,10 +122,10 @@ namespace DebitTray
             conn = connConf.GetConnectionString();
             try
             {
-                // 0 is passed when no file is selected in the combo.
+                // 0 (every file) is passed while "Összes állomány" is checked or no file is selected.
                 int fileId = 0;
 
-                if (FileCombo.SelectedValue != null)
+                if (!AllCheckBox.Checked && FileCombo.SelectedValue != null)
                     fileId = (int)FileCombo.SelectedValue;
 
                 DateTime referenceDate = DateTime.Today;

@@ -66,7 +66,6 @@ namespace Cobra.Custom
 
     public class CComboBox : ComboBox
     {
-        public CComboBox() { DropDownStyle = ComboBoxStyle.DropDownList; }
     }
 
     /// <summary>A date input; an empty or unreadable text is a null value.</summary>
