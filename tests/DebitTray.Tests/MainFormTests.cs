@@ -18,6 +18,12 @@ namespace DebitTray.Tests
             Directory.CreateDirectory(dir);
         }
 
+        public override void Dispose()
+        {
+            base.Dispose();
+            Directory.Delete(dir, true);
+        }
+
         // a small program that notes its own path in started.log when it runs
         private string Program(string name)
         {

@@ -92,7 +92,7 @@ namespace DebitTray.Tests
     {
         private readonly string saved = File.Exists(Ui.SettingsPath) ? File.ReadAllText(Ui.SettingsPath) : null;
 
-        public void Dispose()
+        public virtual void Dispose()
         {
             File.Delete(Ui.SettingsPath);
             if (saved != null) File.WriteAllText(Ui.SettingsPath, saved);
