@@ -54,14 +54,24 @@ namespace DebitTray
                 {
                     // Writes the defaults with their schema, so the next start reads them from
                     // disk.
-                    System.IO.StringWriter stringWriter = new System.IO.StringWriter();
-                    settingsDataSet.WriteXml(stringWriter, System.Data.XmlWriteMode.WriteSchema);
-                    System.IO.File.WriteAllText(xmlPath, stringWriter.ToString());
+                    Save(settingsDataSet);
                 }
             }
             catch { }
 
             return row;
+        }
+
+        /// <summary>
+        /// Kiírja a beállításokat a sémájukkal együtt a Settings.xml-be (a Beállítások űrlap is ezt hívja).
+        /// </summary>
+        /// <param name="settingsDataSet">A kiírandó adatkészlet</param>
+        public static void Save(SettingsDataSet settingsDataSet)
+        {
+            string xmlPath = System.IO.Path.GetDirectoryName(Application.ExecutablePath) + "\\" + "Settings.xml";
+            System.IO.StringWriter stringWriter = new System.IO.StringWriter();
+            settingsDataSet.WriteXml(stringWriter, System.Data.XmlWriteMode.WriteSchema);
+            System.IO.File.WriteAllText(xmlPath, stringWriter.ToString());
         }
     }
 }

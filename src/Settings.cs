@@ -1,5 +1,4 @@
 using System;
-using System.IO;
 using System.Windows.Forms;
 
 using Cobra.Base;
@@ -51,11 +50,7 @@ namespace DebitTray
             row.DbCreatorProgramPath = DbCreatorProgramPathTextBox.Text.Trim();
             row.MessageCenterProgramPath = MessageCenterProgramPathTextBox.Text.Trim();
 
-            // ugyanúgy írjuk, ahogy a LoadSetting
-            string xmlPath = Path.GetDirectoryName(Application.ExecutablePath) + "\\" + "Settings.xml";
-            StringWriter stringWriter = new StringWriter();
-            settingsDataSet.WriteXml(stringWriter, System.Data.XmlWriteMode.WriteSchema);
-            File.WriteAllText(xmlPath, stringWriter.ToString());
+            LoadSetting.Save(settingsDataSet);
 
             DialogResult = DialogResult.OK;
             Close();

@@ -63,7 +63,6 @@ namespace DebitTray.Tests
 
     public class DatabaseTests : SettingsFileTest, IClassFixture<StandIn>
     {
-        private const string NoTables = "Figyelmeztetés: Az adatbázisban nincsenek kintlévőségi adatokhoz tartozó táblák!";
         private readonly StandIn db;
 
         public DatabaseTests(StandIn db)
@@ -116,7 +115,7 @@ namespace DebitTray.Tests
             {
                 UseCatalog("Empty");
                 MainForm form = Ui.Start();
-                Assert.Equal(new[] { NoTables }, Ui.Answering(() => Ui.Item(form, "Megnyitás").PerformClick()));
+                Assert.Equal(new[] { Ui.NoTables }, Ui.Answering(() => Ui.Item(form, "Megnyitás").PerformClick()));
 
                 UseCatalog("WithTables");
                 var messages = Ui.Answering(() => Ui.Item(form, "Megnyitás").PerformClick());
@@ -155,7 +154,7 @@ namespace DebitTray.Tests
                 Ui.Field<Button>(dialog, "OkBtn").PerformClick();
             }).ToArray();
 
-            Assert.Equal(new[] { NoTables }, saveCatalog("Empty"));
+            Assert.Equal(new[] { Ui.NoTables }, saveCatalog("Empty"));
             Assert.Equal("Nincs lejárt kintlévőség teendő határidő", Ui.Field<NotifyIcon>(form, "trayIcon").Text);
             Assert.Empty(saveCatalog("WithTables"));
         }

@@ -9,8 +9,6 @@ namespace DebitTray.Tests
 {
     public class MainFormTests : SettingsFileTest
     {
-        private const string NoTables = "Figyelmeztetés: Az adatbázisban nincsenek kintlévőségi adatokhoz tartozó táblák!";
-
         private readonly string dir = Path.Combine(Path.GetTempPath(), "debittray-" + Guid.NewGuid().ToString("N"));
 
         public MainFormTests()
@@ -134,7 +132,7 @@ namespace DebitTray.Tests
             Assert.Equal(5, row.UserId);
             Assert.Equal(program, row.AdminProgramPath);
             // reloaded: no database reachable, and the new path enables its menu item
-            Assert.Equal(new[] { NoTables }, messages);
+            Assert.Equal(new[] { Ui.NoTables }, messages);
             Assert.True(Ui.Item(form, "Felhasználó kezelő").Enabled);
         }
 

@@ -14,6 +14,8 @@ namespace DebitTray.Tests
     /// <summary>Drives the program's forms as a user would, and the Settings.xml beside the running executable.</summary>
     static class Ui
     {
+        public const string NoTables = "Figyelmeztetés: Az adatbázisban nincsenek kintlévőségi adatokhoz tartozó táblák!";
+
         public static string SettingsPath
         {
             get { return Path.GetDirectoryName(Application.ExecutablePath) + "/Settings.xml"; }
@@ -25,9 +27,7 @@ namespace DebitTray.Tests
             File.Delete(SettingsPath);
             SettingsDataSet dataSet = new SettingsDataSet();
             edit(LoadSetting.Load(dataSet));
-            StringWriter writer = new StringWriter();
-            dataSet.WriteXml(writer, System.Data.XmlWriteMode.WriteSchema);
-            File.WriteAllText(SettingsPath, writer.ToString());
+            LoadSetting.Save(dataSet);
         }
 
         public static SettingsDataSet.SettingsRow ReadSettings()
