@@ -138,11 +138,12 @@ namespace DebitTray
                 // default.
                 debitManagementTableAdapter.Connection = conn;
                 // ClearBeforeFill is set in the designer, so a successful refresh replaces the
-                // rows; any error here is swallowed by the catch below.
+                // rows; any error here is shown as a warning by the catch below.
                 debitManagementTableAdapter.Fill(this.mainFormDataSet.DebitManagement, fileId, referenceDate, row.UserId);
             }
-            catch (Exception)
+            catch (Exception ex)
             {
+                CMessageBox.Warning(this, "Lekérdezési hiba!", ex.Message);
             }
             finally
             {

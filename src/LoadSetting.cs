@@ -28,10 +28,11 @@ namespace DebitTray
             row.DbCreatorProgramPath = string.Empty;
             row.MessageCenterProgramPath = string.Empty;
             settingsDataSet.Settings.AddSettingsRow(row);
+            object[] defaults = row.ItemArray;
 
             string xmlPath = System.IO.Path.GetDirectoryName(Application.ExecutablePath) + "\\" + "Settings.xml";
 
-            // Any read or write error is ignored, and the row held at that moment is returned.
+            // Any read or write error is ignored; the defaults are returned unless a row was read.
             try
             {
                 //A local elérési útját használjuk, ezért nem a beállítás window-os verziója szerint kerül beöltésre
@@ -58,6 +59,13 @@ namespace DebitTray
                 }
             }
             catch { }
+
+            // Clearing the table removed the default row: it goes back when no row was read.
+            if (row.RowState == System.Data.DataRowState.Detached)
+            {
+                settingsDataSet.Settings.Clear();
+                row = (SettingsDataSet.SettingsRow)settingsDataSet.Settings.Rows.Add(defaults);
+            }
 
             return row;
         }

@@ -313,8 +313,9 @@ namespace DebitTray
                 if (!checkTables.IsExistDebitTables())
                 {
                     // When the new settings point to a database without the debit tables, the icon
-                    // goes back to OK, so a warning left from the old database does not stay.
+                    // and its text go back to OK, so a warning left from the old database does not stay.
                     this.trayIcon.Icon = Resources.ContractTray_Ok;
+                    this.trayIcon.Text = "Nincs lejárt kintlévőség teendő határidő";
 
                     CMessageBox.Warning(this, "Az adatbázisban nincsenek kintlévőségi adatokhoz tartozó táblák!");
                 }
@@ -444,14 +445,15 @@ namespace DebitTray
                     trayIcon.Text = "Kintlévőség(ek)hez nincs lejárt teendő határidő";
                 }
             }
-            catch (Exception)
+            catch (Exception ex)
             {
+                CMessageBox.Warning(this, "Lekérdezési hiba!", ex.Message);
             }
             finally
             {
                 // Close runs in finally, so it is reached even when Open or Fill throws.
-                // Exceptions from the query are caught and produce no message, and the icon keeps
-                // its previous state.
+                // Exceptions from the query are shown as a warning, and the icon keeps its
+                // previous state.
                 sqlConnection.Close();
             }
         }

@@ -50,7 +50,7 @@ namespace DebitTray.Tests
         }
 
         [Fact]
-        public void LoadSetting_ReadsTheFilesRow()
+        public void LoadSetting_ReadsTheFilesRowElseTheDefaults()
         {
             Ui.WriteSettings(r => { r.SetServerNameNull(); r.CatalogName = "Other"; r.UserId = 7; r.AdminProgramPath = "/x"; });
 
@@ -60,6 +60,10 @@ namespace DebitTray.Tests
             Assert.Equal("Other", row.CatalogName);
             Assert.Equal(7, row.UserId);
             Assert.Equal("/x", row.AdminProgramPath);
+
+            // a file without a settings row gives the defaults
+            File.WriteAllText(Ui.SettingsPath, "<SettingsDataSet />");
+            Assert.Equal("Lorlalia", LoadSetting.Load(new SettingsDataSet()).CatalogName);
         }
 
         [Fact]
