@@ -15,7 +15,7 @@ namespace DebitTray
         SettingsDataSet settingsDataSet = new SettingsDataSet();
         SettingsDataSet.SettingsRow row = null;
 
-        CheckDSebitManagementTables checkTables = new CheckDSebitManagementTables();
+        CheckDebitManagementTables checkTables = new CheckDebitManagementTables();
 
         /// <summary>
         /// Demo verzió-e a program

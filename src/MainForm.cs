@@ -49,7 +49,7 @@ namespace DebitTray
         private LicenceInformation licenceInformation = new LicenceInformation();
 
         // adatbázis létező kintlévőségi táblák
-        private CheckDSebitManagementTables checkTables = new CheckDSebitManagementTables();
+        private CheckDebitManagementTables checkTables = new CheckDebitManagementTables();
 
         // a bemutató mód kapcsolója
         private bool isDemo = true;

@@ -79,10 +79,10 @@ namespace DebitTray.Tests
         public void IsExistDebitTables_TellsWhetherTheCatalogHasTheTables()
         {
             UseCatalog("WithTables");
-            Assert.True(new CheckDSebitManagementTables().IsExistDebitTables());
+            Assert.True(new CheckDebitManagementTables().IsExistDebitTables());
 
             UseCatalog("Empty");
-            Assert.False(new CheckDSebitManagementTables().IsExistDebitTables());
+            Assert.False(new CheckDebitManagementTables().IsExistDebitTables());
         }
 
         [Fact]

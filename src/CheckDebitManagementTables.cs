@@ -9,7 +9,7 @@ namespace DebitTray
     /// <summary>
     /// A teendő kezelés táblájának létezése ellenőrzéséhez szükséges osztály.
     /// </summary>
-    public class CheckDSebitManagementTables
+    public class CheckDebitManagementTables
     {
         private SettingsDataSet settingsDataSet = new SettingsDataSet();
         private SettingsDataSet.SettingsRow row = null;
