@@ -57,10 +57,7 @@ namespace DebitTray
                     result = true;
                 }
             }
-            catch (Exception e)
-            {
-                string t = e.Message;
-            }
+            catch { }
             finally
             {
                 // Close is called even when Open never succeeded.

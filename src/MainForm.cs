@@ -415,7 +415,7 @@ namespace DebitTray
                 this.debitManagementTableAdapter.Fill(this.mainFormDataSet.DebitManagement,
                                                         0,
                                                         DateTime.Today,
-                                                        (int)row.UserId);
+                                                        row.UserId);
 
                 //---------------------------------------------------------------
                 int n = this.mainFormDataSet.DebitManagement.Rows.Count;
