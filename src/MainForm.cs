@@ -151,10 +151,10 @@ namespace DebitTray
             this.trayMenu = new ContextMenu();
 
             // az allmenüpontok a normál menükhöz kell
-            MenuItem cascadeMI1;
+            MenuItem aboutMenuItem;
             // These two items are added without a Name, so they cannot be looked up by key like
             // the other menu items.
-            MenuItem cascadeMI2;
+            MenuItem checkLicenceMenuItem;
 
             // 1.) ugrópont program indítására
             trayMenu.MenuItems.Add(new MenuItem("Kintlévőség kezelő program indítása", new EventHandler(StartDebitProgram_Click))
@@ -214,14 +214,14 @@ namespace DebitTray
             trayMenu.MenuItems.Add("-");
 
             // 11.) Névjegy
-            cascadeMI1 = new MenuItem("Névjegy", new EventHandler(AboutContractTray_Click));
+            aboutMenuItem = new MenuItem("Névjegy", new EventHandler(AboutContractTray_Click));
             // The about and licence items are never enabled or disabled by CheckDebitProgramPath,
             // so they are always available.
-            trayMenu.MenuItems.Add(cascadeMI1);
+            trayMenu.MenuItems.Add(aboutMenuItem);
 
             // 12.) Licence ellenőrzés
-            cascadeMI2 = new MenuItem("Licence ellenőrzés", new EventHandler(CheckLicence_Click));
-            trayMenu.MenuItems.Add(cascadeMI2);
+            checkLicenceMenuItem = new MenuItem("Licence ellenőrzés", new EventHandler(CheckLicence_Click));
+            trayMenu.MenuItems.Add(checkLicenceMenuItem);
 
             // 13.) ELVÁLASZTÓ
             trayMenu.MenuItems.Add("-");
